@@ -173,6 +173,8 @@ public class CarController : MonoBehaviour {
         carIdle_audio.volume = 1;
         carIdle_audio.loop = true;
         carIdle_audio.PlayDelayed(2);
+        StartTheCar = true;
+        EngineStart = false;
 
 
         raceUp_audio = transform.gameObject.AddComponent<AudioSource>();

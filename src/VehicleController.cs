@@ -11,6 +11,10 @@ public class VehicleController : MonoBehaviour {
 	}
 	public void ActiveExc()
 	{
+		for(int i=0; i<exc.Length;i++)
+		{
+			exc[i].SetActive(i==PlayerPrefs.GetInt("choice"));
+		}
 	}
 	// Update is called once per frame
 	void Update () {
@@ -18,11 +22,11 @@ public class VehicleController : MonoBehaviour {
 	}
 	public  void ChangeCar()
 	{
-		// Every excavator except the one at index "choice" loses driving and rotation; the dumper
+		// The excavator at index "choice", the one in play, loses driving and rotation; the dumper
 		// then takes over.
 		for(int i=0; i<exc.Length;i++)
 		{
-			if(i!=PlayerPrefs.GetInt("choice"))
+			if(i==PlayerPrefs.GetInt("choice"))
 			{
 				exc[i].GetComponent<CarController>().enabled=false;
 				exc[i].GetComponent<Rotation>().enabled=false;

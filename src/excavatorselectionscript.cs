@@ -47,11 +47,7 @@ public class excavatorselectionscript : MonoBehaviour {
 			red.SetActive(true);
 			whitebusbar.SetActive(true);
 			price.text="5000$";
-			// The buy button is only switched on here and never switched off, so after paging back
-			// to vehicle 1 it stays hidden only because that branch hides it each frame.
-			if(PlayerPrefs.GetInt("redtruckstatus")==0){
-				buy.SetActive(true);
-			}
+			buy.SetActive(PlayerPrefs.GetInt("redtruckstatus")==0);
 		}
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(ray, out hit )){
