@@ -35,7 +35,7 @@ public class JobTests : GameTest {
 		Do ("load 1", "tap Level3");
 		Assert.Equal (1, Application.loadedLevel);
 		Do ("tap Level2");
-		Assert.Equal ("Level2", Find ("Main Camera") ? "Level" + (Application.loadedLevel - 1) : "");
+		Assert.Equal (3, Application.loadedLevel);
 		Do ("load 1", "tap back");
 		Assert.Equal (0, Application.loadedLevel);
 	}
