@@ -41,11 +41,11 @@ public static partial class Game {
 		}
 		switch (w [0]) {
 		case "tap":
-			Press (w [1], target, 0, 0);
+			Press (w [1], 0, 0);
 			Lift (w [1]);
 			break;
 		case "down":
-			Press (w [1], target, number (2), number (3));
+			Press (w [1], number (2), number (3));
 			break;
 		case "slide":
 			Finger (w [1], TouchPhase.Moved, number (2), number (3));
@@ -89,7 +89,7 @@ public static partial class Game {
 		Vector3 p = o ? Camera.main.WorldToScreenPoint (o.transform.position) : Vector3.zero;
 		return new Vector2 (p.x + dx, p.y + dy);
 	}
-	static void Press (string name, GameObject target, float dx, float dy) {
+	static void Press (string name, float dx, float dy) {
 		fingers.Add (new KeyValuePair<string, Touch> (name, new Touch { fingerId = nextFinger++, position = ScreenPoint (name, dx, dy), phase = TouchPhase.Began }));
 		Frames (2);
 	}
