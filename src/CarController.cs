@@ -499,13 +499,15 @@ if(apply_gas){
 	GetCollider(0).steerAngle = steer;
 	GetCollider(1).steerAngle = steer;
 	
-	// Any positive brake overrides the motor, and the rear drive torque is zeroed while braking.
+	// Any positive brake overrides the motor, and all drive torque is zeroed while braking.
 	if(brake>0)
 	{
 		GetCollider(0).brakeTorque = brake;
 		GetCollider(1).brakeTorque = brake;
 		GetCollider(2).brakeTorque = brake;
 		GetCollider(3).brakeTorque = brake;
+		GetCollider(0).motorTorque = 0;
+		GetCollider(1).motorTorque = 0;
 		GetCollider(2).motorTorque = 0;
 		GetCollider(3).motorTorque = 0;	
 	}
@@ -601,6 +603,8 @@ if(apply_gas){
         GetCollider(1).brakeTorque = rigidbody.mass * 0.9f;
         GetCollider(2).brakeTorque = rigidbody.mass*0.9f;
         GetCollider(3).brakeTorque = rigidbody.mass*0.9f;
+		GetCollider(0).motorTorque = 0;
+		GetCollider(1).motorTorque = 0;
 		GetCollider(2).motorTorque = 0;
 		GetCollider(3).motorTorque = 0;	
 		

@@ -43,6 +43,9 @@ public class RuleTests : GameTest {
 	[Fact]
 	public void FourWheelDriveAndTheEditorsMouse () {
 		PlayerPrefs.SetInt ("fourwheeldrive", 1);
+		Do ("load 2", "down gaspad", "down brakepad");
+		Assert.Equal (0, Wheel ("bus", 1).motorTorque);
+		Do ("up brakepad", "up gaspad");
 		Application.platform = RuntimePlatform.WindowsEditor;
 		Do ("load 2", "down gaspad");
 		Assert.Equal (600, Wheel ("bus", 1).motorTorque);
@@ -74,11 +77,13 @@ public class RuleTests : GameTest {
 
 	[Fact]
 	public void FinalBayHoldsTheBusAndTheTimer () {
-		Do ("load 2", "move bus 0 1 20", "move bus 0 1 40", "move bus 0 1 60");
+		PlayerPrefs.SetInt ("fourwheeldrive", 1);
+		Do ("load 2", "down gaspad", "move bus 0 1 20", "move bus 0 1 40", "move bus 0 1 60");
 		float left = Get<TimeController> ("Main Camera").levelTime;
 		Do ("wait 3");
 		Assert.Equal (left, Get<TimeController> ("Main Camera").levelTime);
 		Assert.Equal (1500 * 0.9f, Wheel ("bus", 4).brakeTorque, 2);
+		Assert.Equal (0, Wheel ("bus", 1).motorTorque);
 		Assert.False (Get<Rotation> ("bus").enabled);
 	}
 
