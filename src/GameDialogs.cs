@@ -44,11 +44,9 @@ public class GameDialogs : MonoBehaviour {
 		if(PlayerPrefs.GetInt("LevelOpen")<Application.loadedLevel){
 			PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel);
 		}
-		int temp = PlayerPrefs.GetInt ("Cash");
 		// Cash is raised to a floor of (scene − 2) × 1000 and never lowered; for example,
 		// finishing scene 4 guarantees at least 2000.
-		int temp2 = (Application.loadedLevel - 2)*1000;
-		if (temp < temp2) {
+		if (PlayerPrefs.GetInt ("Cash") < (Application.loadedLevel - 2)*1000) {
 			PlayerPrefs.SetInt ("Cash", (Application.loadedLevel - 2)*1000);
 		}
 	}
