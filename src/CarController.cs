@@ -133,17 +133,14 @@ public class CarController : MonoBehaviour {
      // the camera.
      Vector3 temp = hcamera.WorldToScreenPoint(GasPad.transform.position);
 		temp.x =(Screen.width-Utils.getX(70));
-		Vector3 temp1 = hcamera.ScreenToWorldPoint(temp);
-		GasPad.transform.position = temp1; 
+		GasPad.transform.position = hcamera.ScreenToWorldPoint(temp);
 		temp = hcamera.WorldToScreenPoint(BreakPad.transform.position);
 		temp.x =(Screen.width-Utils.getX(180));
-		temp1 = hcamera.ScreenToWorldPoint(temp);
-		BreakPad.transform.position = temp1;
+		BreakPad.transform.position = hcamera.ScreenToWorldPoint(temp);
 
 		temp = hcamera.WorldToScreenPoint(GearPad.transform.position);
 		temp.x =(Screen.width-Utils.getX(70));
-		temp1 = hcamera.ScreenToWorldPoint(temp);
-		GearPad.transform.position = temp1;
+		GearPad.transform.position = hcamera.ScreenToWorldPoint(temp);
 
 
 		
@@ -234,10 +231,8 @@ public class CarController : MonoBehaviour {
 	
 	int temp = 0;
 
-	int i = Input.touchCount;
-	
 	// On mobile, lifting every finger releases both pedals even if the finger ended off the pads.
-	if(i==0)
+	if(Input.touchCount==0)
 	{	
 		if(platform == (int)RuntimePlatform.Android || platform == (int)RuntimePlatform.IPhonePlayer)
 		{
@@ -493,7 +488,7 @@ if(apply_gas){
 
 	// For example, an enginePower of 1000 gives 600 of motor torque in forward gear or -600 in
 	// reverse.
-	power = power * enginePower * 1;
+	power = power * enginePower;
       
 	
 	GetCollider(0).steerAngle = steer;
