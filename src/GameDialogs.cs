@@ -46,8 +46,9 @@ public class GameDialogs : MonoBehaviour {
 		}
 		// Cash is raised to a floor of (scene − 2) × 1000 and never lowered; for example,
 		// finishing scene 4 guarantees at least 2000.
-		if (PlayerPrefs.GetInt ("Cash") < (Application.loadedLevel - 2)*1000) {
-			PlayerPrefs.SetInt ("Cash", (Application.loadedLevel - 2)*1000);
+		int cashFloor = (Application.loadedLevel - 2)*1000;
+		if (PlayerPrefs.GetInt ("Cash") < cashFloor) {
+			PlayerPrefs.SetInt ("Cash", cashFloor);
 		}
 	}
 	public void Dia_Failed(){
